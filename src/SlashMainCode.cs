@@ -9,7 +9,7 @@ public class SlashMainCode : MonoBehaviour {
 		try
 		{
 			Destroy(GameObject.Find("Au_music(Clone)"));
-			Destroy(GameObject.Find("Audio_sound(Clone)"));
+			Destroy(GameObject.Find("Au_sound(Clone)"));
 			
 			Instantiate(au_Sound,Vector3.zero,Quaternion.identity);
 			
