@@ -1,0 +1,6 @@
+static partial class Scenes
+{
+	static void Shop() { }
+	static void Gameplay1Player() { }
+	static void Gameplay2Player() { }
+}
