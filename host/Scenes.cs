@@ -47,14 +47,14 @@ static partial class Scenes
 		GameObject code = Obj("Code");
 		Menu_MainCode menu = code.AddComponent<Menu_MainCode>();
 		Button_Menu labels = code.AddComponent<Button_Menu>();
-		labels._Text2016 = Label("Text2016", "Gold Miner");
+		labels._Text2016 = Label("Text2016", "2016");
 		labels._textPlay = Btn("ButtonPlay", () => menu.Function_OpenScreen("Gameplay_1Player"), "Play").GetComponentInChildren<Text>();
 		labels._textMulti = Btn("ButtonMulti", () => menu.Function_OpenScreen("Gameplay_2Player"), "2 Players").GetComponentInChildren<Text>();
 		labels._textTut = Btn("ButtonTut", () => menu.Function_OpenScreen("Tutorial"), "Tutorial").GetComponentInChildren<Text>();
 		labels._Text2 = Btn("ButtonShop", () => menu.Function_OpenScreen("Shop"), "Shop").GetComponentInChildren<Text>();
 		labels._Text3 = Btn("ButtonMusic", menu.Function_OnOffMusic, "Music").GetComponentInChildren<Text>();
 		labels._Text4 = Btn("ButtonSound", menu.Function_OnOffSound, "Sound").GetComponentInChildren<Text>();
-		labels._Text5 = Btn("ButtonShare", () => menu.Function_ShareFace("https://example.com/gold-miner"), "Share").GetComponentInChildren<Text>();
+		labels._Text5 = Btn("ButtonShare", () => menu.Function_ShareFace("https://example.com/play"), "Share").GetComponentInChildren<Text>();
 		labels._Text6 = Btn("ButtonRate", () => menu.Function_OpenLink("https://example.com/rate"), "Rate").GetComponentInChildren<Text>();
 	}
 

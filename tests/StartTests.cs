@@ -82,7 +82,7 @@ public class StartTests : GameTest
 		ToMenu();
 		Host.Click("ButtonShare");
 		Host.Click("ButtonRate");
-		Assert.True(Printed("share: Play with me!https://example.com/gold-miner"));
+		Assert.True(Printed("share: Play with me!https://example.com/play"));
 		Assert.True(Printed("open url: https://example.com/rate"));
 	}
 
