@@ -1,6 +1,5 @@
 static partial class Scenes
 {
-	static void Shop() { }
 	static void Gameplay1Player() { }
 	static void Gameplay2Player() { }
 }
