@@ -137,7 +137,7 @@ public class Hooker : MonoBehaviour {
 				int _RoomRand=Random.Range(1,7);
 				switch(_RoomRand){
 				case 1:
-					_score =Random.Range(50,500);
+					_score =Random.Range((int)_minRandom,(int)_maxRandom);
 					break;
 				case 2:
 					// A power-up is granted only while its skill button is absent from the scene;
