@@ -1,5 +1,4 @@
 static partial class Scenes
 {
-	static void Gameplay1Player() { }
 	static void Gameplay2Player() { }
 }
