@@ -1,4 +1,0 @@
-static partial class Scenes
-{
-	static void Gameplay2Player() { }
-}
