@@ -140,6 +140,16 @@ public class Gameplay1Tests : GameTest
 		}
 	}
 
+	/// <summary>Drops the hook at the gift bag and seeds the roll it makes once the bag is up.</summary>
+	static void CatchTheGiftBag(int seed)
+	{
+		Play();
+		Drop(27.8f);
+		for (int i = 0; i < 200 && Find("Pre_Random") != null; i++) Host.Wait(1f / 30);
+		UnityEngine.Random.InitState(seed);
+		WaitBack();
+	}
+
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
@@ -150,11 +160,7 @@ public class Gameplay1Tests : GameTest
 		UnityEngine.Random.InitState(seed);
 		UnityEngine.Random.Range(1, 7);
 		int coins = UnityEngine.Random.Range(50, luckyFlowers ? 500 : 100);
-		Play();
-		Drop(27.8f);
-		for (int i = 0; i < 200 && Find("Pre_Random") != null; i++) Host.Wait(1f / 30);
-		UnityEngine.Random.InitState(seed);
-		WaitBack();
+		CatchTheGiftBag(seed);
 		Assert.Equal(coins, Score);
 		NoExceptions();
 	}
@@ -163,11 +169,7 @@ public class Gameplay1Tests : GameTest
 	public void AGiftBagCanGiveAPowerUp()
 	{
 		int seed = Seed(() => UnityEngine.Random.Range(1, 7) == 2);
-		Play();
-		Drop(27.8f);
-		for (int i = 0; i < 200 && Find("Pre_Random") != null; i++) Host.Wait(1f / 30);
-		UnityEngine.Random.InitState(seed);
-		WaitBack();
+		CatchTheGiftBag(seed);
 		Assert.NotNull(Find("ButtonSkill1_goldwashg"));
 		Assert.Equal(40, Gameplay_1playerMainCode._hesoGold);
 		Assert.True(Printed("sound: _soundGift"));

@@ -91,7 +91,11 @@ namespace UnityEngine
 				if (due.b) Call(due.b, due.method);
 			}
 			foreach (var co in coroutines.ToList())
-				if (!co.b) coroutines.Remove(co);
+				if (!co.b)
+				{
+					coroutines.Remove(co);
+					waits.Remove(co.routine);
+				}
 				else if (waits[co.routine]()) Advance(co.b, co.routine);
 			foreach (Animator a in Active().SelectMany(g => g.components.OfType<Animator>()).ToList()) a.Tick(frame);
 			foreach (MonoBehaviour b in Behaviours())
