@@ -104,7 +104,7 @@ namespace UnityEngine
 			EndOfFrame();
 		}
 
-		public static void EndOfFrame()
+		static void EndOfFrame()
 		{
 			foreach (Object o in toDestroy.ToList()) Kill(o);
 			toDestroy.Clear();
@@ -114,7 +114,7 @@ namespace UnityEngine
 			Load(name);
 		}
 
-		public static void Guard(Action action)
+		static void Guard(Action action)
 		{
 			try { action(); }
 			catch (Exception e) { Report(e); }
