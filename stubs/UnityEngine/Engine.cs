@@ -47,7 +47,6 @@ namespace UnityEngine
 		public static GameObject Prefab(GameObject go)
 		{
 			roots.Remove(go);
-			go.asset = true;
 			return go;
 		}
 

@@ -46,7 +46,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal List<Component> components = new List<Component>();
-		internal bool kept, asset;
+		internal bool kept;
 		bool active = true;
 		public Transform transform { get; private set; }
 
@@ -96,7 +96,7 @@ namespace UnityEngine
 		{
 			GameObject copy = (GameObject)MemberwiseClone();
 			map[this] = copy;
-			copy.kept = copy.asset = false;
+			copy.kept = false;
 			copy.components = components.Select(c => c.CloneFor(copy, map)).ToList();
 			copy.transform = copy.GetComponent<Transform>();
 			copy.transform.parent = parent;
