@@ -107,7 +107,10 @@ public class Gameplay1Tests : GameTest
 		Play();
 		Drop(0);
 		Assert.True(Printed("sound: _soundPull"));
+		Host.Wait(0.8f);
+		Assert.NotNull(Find("Icon_Pre_Gold_3"));
 		WaitBack();
+		Assert.Null(Find("Icon_Pre_Gold_3"));
 		Assert.Equal(250, Score);
 		Assert.True(Printed("sound: _soundCoin"));
 		Assert.True(Printed("sound: _soundNomarScore"));
