@@ -43,10 +43,11 @@ static partial class Scenes
 		skills[6].GetComponent<Button>().onClick = skill.Skill_Clocktime;
 
 		GameObject[] gifts = { skills[1], skills[2], skills[6], skills[3], skills[5] };
-		game._hooker = Miner(0, 0, gifts, explosion).gameObject;
+		Hooker hook = Miner(0, 0, gifts, explosion);
+		game._hooker = hook.gameObject;
 		// Function_CalTarget renames each item it counts to its name with 1 added; nothing renames Pre_Random.
-		game._hooker.GetComponent<Hooker>().GroupNameItems = itemNames.Select(name => name == "Pre_Random" ? name : name + 1).ToArray();
-		text._textEffect = game._hooker.GetComponent<Hooker>()._textScoreEffect.GetComponent<Text>();
+		hook.GroupNameItems = itemNames.Select(name => name == "Pre_Random" ? name : name + 1).ToArray();
+		text._textEffect = hook._textScoreEffect.GetComponent<Text>();
 
 		game._ScreenTarget = Obj("ScreenTarget");
 		text._textTartGetScree = Label("TitleTarget", "Target", game._ScreenTarget);
