@@ -13,7 +13,7 @@ namespace UnityEngine
 	{
 		public static readonly List<string> Log = new List<string>();
 		public static readonly List<Exception> Exceptions = new List<Exception>();
-		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>(StringComparer.OrdinalIgnoreCase);
+		public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
 		public static readonly Dictionary<string, Object> Assets = new Dictionary<string, Object>();
 		public static int Loads;
 		internal static List<GameObject> roots = new List<GameObject>();
