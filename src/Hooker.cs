@@ -85,13 +85,12 @@ public class Hooker : MonoBehaviour {
 	}
 
 	void Function_Rotation(){
-		// Exact equality on eulerAngles only flips the target when RotateTowards lands precisely
-		// on the limit; negative limits are reported as 0..360 angles, so they never match a
-		// negative _minRotation.
-		if (transform.eulerAngles == new Vector3 (0, 0, _minRotation)) {
+		// The target flips once the hook reaches a limit; rotations are compared, not euler
+		// angles, so a negative limit (read back as 0..360) still matches.
+		if (Quaternion.Angle (transform.rotation, Quaternion.Euler (new Vector3 (0, 0, _minRotation))) == 0) {
 			_dich = Quaternion.Euler (new Vector3 (0, 0, _maxRotation));
 		} else {
-			if(transform.eulerAngles == new Vector3(0,0,_maxRotation)){
+			if(Quaternion.Angle(transform.rotation, Quaternion.Euler(new Vector3(0,0,_maxRotation))) == 0){
 				
 				_dich = Quaternion.Euler(new Vector3(0,0,_minRotation));
 			}

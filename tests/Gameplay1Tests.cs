@@ -75,10 +75,14 @@ public class Gameplay1Tests : GameTest
 		NoExceptions();
 	}
 
-	[Fact]
-	public void StartClosesTheTargetAndTheHookSwingsBetweenItsAngles()
+	/// <summary>-70 is the scene's 290 given as a negative angle.</summary>
+	[Theory]
+	[InlineData(290)]
+	[InlineData(-70)]
+	public void StartClosesTheTargetAndTheHookSwingsBetweenItsAngles(float minRotation)
 	{
 		ToLevel();
+		Hook._minRotation = minRotation;
 		Host.Click("ButtonStart");
 		Assert.Null(Find("ScreenTarget"));
 		Assert.NotNull(Find("ButtonHook"));
