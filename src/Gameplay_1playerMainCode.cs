@@ -66,7 +66,7 @@ public class Gameplay_1playerMainCode : MonoBehaviour
     private float _priBox;
 
     //Giá tiền mặc định của lọ có diamond
-    private float _priBocm_priDiamond;
+    private float _priDiamond;
 
 
     //Giá tiền mặc định của sọ đầu lâu
@@ -179,7 +179,7 @@ public class Gameplay_1playerMainCode : MonoBehaviour
         GameObject.Find("Score").GetComponent<Text>().text = _scoreMain1Player.ToString();
 
         //Load file .xml
-        Functino_LoadPrice();
+        Function_LoadPrice();
 
         // This must run after the level prefab is instantiated and the prices are loaded, because
         // it counts map objects by name and multiplies by those prices.
@@ -377,7 +377,7 @@ public class Gameplay_1playerMainCode : MonoBehaviour
 
     #region Load price xml file
 
-    private void Functino_LoadPrice()
+    private void Function_LoadPrice()
     {
         XmlDocument xmlDoc = new XmlDocument(); // xmlDoc is the new xml document.
         xmlDoc.LoadXml(_xmlPrice.text); // load the file.
@@ -425,7 +425,7 @@ public class Gameplay_1playerMainCode : MonoBehaviour
 				_priBox = float.Parse(itemfile.InnerText);
 				break;
 			case "Pre_Diamon":
-				_priBocm_priDiamond = float.Parse(itemfile.InnerText);
+				_priDiamond = float.Parse(itemfile.InnerText);
 				break;
 			case "Pre_Skull":
 				_priSkull = float.Parse(itemfile.InnerText);
@@ -548,7 +548,7 @@ public class Gameplay_1playerMainCode : MonoBehaviour
                 _targetScore += _priBox;
 				break;
 			case "Pre_Diamon":
-                _targetScore += _priBocm_priDiamond;
+                _targetScore += _priDiamond;
 				break;
 			case "Pre_Skull":
                 _targetScore += _priSkull;
@@ -766,13 +766,13 @@ public class Gameplay_1playerMainCode : MonoBehaviour
     }
 
     //--------ESCAPE SCREEN - quay về màn hình trước đó
-    public void Function_OpenScene( string namee )
+    public void Function_OpenScene( string nameScene )
     {
         //Audio
         GameObject.Find("Au_sound(Clone)").GetComponent<Audio_SoundCode>().Audio_PlaySound(GameObject.Find("Au_sound(Clone)").GetComponent<Audio_SoundCode>()._soundButton);
 
 
-        Application.LoadLevel(namee);
+        Application.LoadLevel(nameScene);
     }
     //------------------------------------------------
 

@@ -14,9 +14,9 @@ public class Pre_animalMove : MonoBehaviour {
 		}
 	}
 	void Update(){
-		Functino_Move ();
+		Function_Move ();
 	}
-	void Functino_Move()
+	void Function_Move()
 	{
 		if (_RightReturn) {
 			transform.position += Vector3.right * Time.deltaTime * _speed;
