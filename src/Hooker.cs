@@ -34,7 +34,7 @@ public class Hooker : MonoBehaviour {
 	public GameObject _buttonZip;
 	public GameObject _buttonFire;
 
-	private string _randomPorket="no";//trang thai random
+	private string _randomPocket="no";//trang thai random
 	public bool _allowMoveHolder;
 	public float _setTimeToReturn;
 	private float _timeToReturn;
@@ -103,7 +103,7 @@ public class Hooker : MonoBehaviour {
 		GetComponent<LineRenderer> ().SetPosition (0,_oldPosition);
 		GetComponent<LineRenderer> ().SetPosition (1, transform.position);
 		GetComponent<LineRenderer> ().SetWidth(0.05f,0.05f);
-		//trÃªn la qua trinh cam dai du
+		//trên la qua trinh cam dai du
 		GameObject.Find ("Pre_Player_" + _NUMBER_PLAYER.ToString ()).GetComponent<Animator> ().SetBool("keo",true);
 
 		// _timeToReturn is the outbound budget; a catch or hitting "LeTrai" sets it to zero so the
@@ -129,12 +129,12 @@ public class Hooker : MonoBehaviour {
 			_timeToReturn = _setTimeToReturn;
 			//function random
 
-			if(_randomPorket=="yes"){
+			if(_randomPocket=="yes"){
 				
 				// Range with int bounds excludes the upper one, so 1..6 covers every case and
 				// default never runs.
-				int _RoomRand=Random.Range(1,7);
-				switch(_RoomRand){
+				int _giftCase=Random.Range(1,7);
+				switch(_giftCase){
 				case 1:
 					_score =Random.Range((int)_minRandom,(int)_maxRandom);
 					break;
@@ -202,9 +202,9 @@ public class Hooker : MonoBehaviour {
 				}
 
 				// Reset so the next ordinary catch does not roll another gift.
-				_randomPorket="no";
+				_randomPocket="no";
 			}
-			//fcuntion random
+			//function random
 			if (_NUMBER_PLAYER == 1) {
 				try{
 					_Group.SetActive(true);
@@ -324,7 +324,7 @@ public class Hooker : MonoBehaviour {
 				try{
 
 					if(other.gameObject.name==("Pre_Random") || other.gameObject.name==("Pre_Random(Clone)")){
-						_randomPorket="yes";
+						_randomPocket="yes";
 					}else{
 						// Objects without PreGold_MainCode throw here; the empty catch then leaves
 						// _score and sounds unchanged.
