@@ -40,16 +40,16 @@ public class Button_GP : MonoBehaviour {
     void Start() {
 
         // HUD base divisor. At 720 px: 18 gives 40, 15 gives 48, 21 gives 34 and 28 gives 25.
-        int fonsize1 = 18;
-        _textScore.fontSize = Screen.height / fonsize1;
-        _textPause.fontSize = Screen.height / (fonsize1-3);
-        _textNextLevel.fontSize = Screen.height / (fonsize1-3);
-        _textTime.fontSize = Screen.height / (fonsize1+3);
-        _textLevel.fontSize = Screen.height / fonsize1;
-        _textTarget.fontSize = Screen.height / fonsize1;
-        _textEffect.fontSize = Screen.height / fonsize1;
-        _textClock.fontSize = Screen.height / (fonsize1+10);
-        _textBom.fontSize = Screen.height / (fonsize1+10);
+        int fontsize1 = 18;
+        _textScore.fontSize = Screen.height / fontsize1;
+        _textPause.fontSize = Screen.height / (fontsize1-3);
+        _textNextLevel.fontSize = Screen.height / (fontsize1-3);
+        _textTime.fontSize = Screen.height / (fontsize1+3);
+        _textLevel.fontSize = Screen.height / fontsize1;
+        _textTarget.fontSize = Screen.height / fontsize1;
+        _textEffect.fontSize = Screen.height / fontsize1;
+        _textClock.fontSize = Screen.height / (fontsize1+10);
+        _textBom.fontSize = Screen.height / (fontsize1+10);
 
        
 

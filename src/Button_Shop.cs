@@ -40,10 +40,10 @@ public class Button_Shop : MonoBehaviour {
     void Start () {
 
         // Item descriptions get the smallest item text: 720 / 27 truncates to 26.
-        int fonsize1 = 27;
+        int fontsize1 = 27;
         for (int i = 0; i <= 7; i++) {
 
-            _textContent[i].fontSize = Screen.height / fonsize1;
+            _textContent[i].fontSize = Screen.height / fontsize1;
         }
 
         int fontsize2 = 20;
