@@ -14,7 +14,7 @@ public class BomSkillTo2Player : MonoBehaviour {
     private float _numBom1 = 3;
     private float _numBom2 = 3;
 
-    void Star() {
+    void Start() {
     }
 
     public void Function_ThrowBom_1() {
