@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class WP8NativePreviewBackButton : WPNFeaturePreview
 {
-	string initalSceneName = "scene";
+	string initialSceneName = "scene";
 
 	public WP8NativePreviewBackButton ()
 	{
@@ -20,7 +20,7 @@ public class WP8NativePreviewBackButton : WPNFeaturePreview
 		DontDestroyOnLoad(gameObject);
 		// The scene loaded when this object wakes becomes the return target, and DontDestroyOnLoad
 		// keeps the button alive across later loads.
-		initalSceneName = Application.loadedLevelName;
+		initialSceneName = Application.loadedLevelName;
 	}
 	
 	void OnGUI ()
@@ -31,12 +31,12 @@ public class WP8NativePreviewBackButton : WPNFeaturePreview
 		float y = w * 0.2f;
 
 		// No button is drawn while the start scene is still loaded.
-		if(!(Application.loadedLevelName.Equals(initalSceneName)))
+		if(!(Application.loadedLevelName.Equals(initialSceneName)))
 		{
 			Color originalColor = GUI.color;
 			GUI.color = Color.green;
 			if (GUI.Button(new Rect(x, y, w, w * 0.4f), "Back"))
-				Application.LoadLevel(initalSceneName);
+				Application.LoadLevel(initialSceneName);
 			GUI.color = originalColor;
 		}
 	}
