@@ -72,12 +72,12 @@ public GameObject _ScreenFinal;
 			
 			if(Gameplay_MainCode._tySo2 > Gameplay_MainCode._tySo1)
 			{
-				GameObject.Find("Congration").GetComponent<Text>().text = "Congratulations!  "+Gameplay_MainCode._namePlayer2.ToString()+", you are winner!";
+				GameObject.Find("Congration").GetComponent<Text>().text = "Congratulations!  "+Gameplay_MainCode._namePlayer2+", you are winner!";
 			}
 			
 			else if (Gameplay_MainCode._tySo2 < Gameplay_MainCode._tySo1)
 			{
-				GameObject.Find("Congration").GetComponent<Text>().text ="Congratulations!  "+ Gameplay_MainCode._namePlayer1.ToString()+", you are winner!";
+				GameObject.Find("Congration").GetComponent<Text>().text ="Congratulations!  "+ Gameplay_MainCode._namePlayer1+", you are winner!";
 			}
 			
 			else
