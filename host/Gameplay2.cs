@@ -54,10 +54,10 @@ static partial class Scenes
 		GameObject pause = Obj("ScreenPause", null, false);
 		text._textPause = Btn("ButtonPause", () => life.Function_Pause(pause), "Pause").GetComponentInChildren<Text>();
 
-		GameObject round1 = load.ScreenRound = Obj("ScreenRound", null, false);
-		text._textRoundAni = Label("Text", "ROUND", round1);
-		round1.AddComponent<TimeLife>();
-		Animator begin = round1.AddComponent<Animator>();
+		GameObject roundScreen = load.ScreenRound = Obj("ScreenRound", null, false);
+		text._textRoundAni = Label("Text", "ROUND", roundScreen);
+		roundScreen.AddComponent<TimeLife>();
+		Animator begin = roundScreen.AddComponent<Animator>();
 		begin.AddEvent(null, 0, "Function_SoundBegin");
 		begin.AddEvent(null, 2, "Function_StartGame");
 		begin.AddEvent(null, 2.5f, "Function_Destroy");
@@ -70,7 +70,7 @@ static partial class Scenes
 		{
 			life.Function_ShowNamePlayer();
 			info.SetActive(false);
-			life.Function_ShowSceen(round1);
+			life.Function_ShowSceen(roundScreen);
 		}, "OK", info).GetComponentInChildren<Text>();
 
 		GameObject result = game._screenKQ = life._ScreenKQ = Obj("ScreenKQ", null, false);
